@@ -19,7 +19,7 @@ namespace UnityEngine
 		internal static int pending = -1;
 		internal static float frame;
 		internal static KeyCode? down, pressed;
-		static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
+		static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 		internal static readonly Dictionary<GameObject, float> destroys = new Dictionary<GameObject, float>();
 
 		public static void Press(KeyCode key) { pressed = key; }
@@ -41,34 +41,28 @@ namespace UnityEngine
 			var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (var b in behaviours.Where(b => !b.awoken).ToList()) { b.awoken = true; Call(b, "Awake"); }
 			foreach (var b in behaviours.Where(b => !b.started).ToList()) { b.started = true; Call(b, "Start"); }
-			foreach (var b in behaviours.Where(b => b.gameObject.activeSelf && objects.Contains(b.gameObject))) Call(b, "Update");
+			foreach (var b in behaviours.Where(b => b.gameObject.activeSelf)) Call(b, "Update");
 			foreach (var c in coroutines.ToList())
 			{
-				var wait = c.routine.Current as WaitForSeconds;
+				var wait = c.Current as WaitForSeconds;
 				if (wait != null && (wait.left -= Time.deltaTime) > 0) continue;
 				coroutines.Remove(c);
-				Resume(c.owner, c.routine);
+				Resume(c);
 			}
 			foreach (var d in destroys.Keys.ToList())
 				if ((destroys[d] -= Time.deltaTime) <= 0) { destroys.Remove(d); objects.RemoveAll(o => o == d || o.parent == d); }
-			down = null;
-		}
-
-		static MethodInfo Method(object target, string name)
-		{
-			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
 
 		internal static bool Call(object target, string method, object value = null)
 		{
-			var m = Method(target, method);
+			var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			m?.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { value });
 			return m != null;
 		}
 
-		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
+		internal static void Resume(IEnumerator routine)
 		{
-			if (routine.MoveNext()) coroutines.Add((owner, routine));
+			if (routine.MoveNext()) coroutines.Add(routine);
 		}
 	}
 
@@ -118,7 +112,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started;
-		public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(routine); }
 		public static void print(object message) { Console.WriteLine(message); }
 	}
 
