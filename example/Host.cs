@@ -69,14 +69,10 @@ public static class Host
 		var words = (line + " ").Split(' ', 2);
 		string verb = words[0], arg = words[1].Trim();
 		float seconds;
-		int n;
+		int frames = 1, n;
 		if (verb == "wait" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-		{
-			for (int frames = Math.Max(1, (int)Math.Round(seconds * 10)); frames > 0 && !Engine.quit; frames--)
-				Engine.Frame(0.1f);
-			return Screen();
-		}
-		if (verb == "back")
+			frames = Math.Max(1, (int)Math.Round(seconds * 10));
+		else if (verb == "back")
 			Engine.Press(KeyCode.Escape);
 		else if (verb == "click" && arg != "")
 			Engine.objects[0].SendMessage(arg);
@@ -84,7 +80,8 @@ public static class Host
 			Engine.objects.Find(o => o.name == "dino" + n)?.SendMessage("ApplyDamage", 1f);
 		else
 			return usage;
-		Engine.Frame(0.1f);
+		for (; frames > 0; frames--)
+			Engine.Frame(0.1f);
 		return Screen();
 	}
 
