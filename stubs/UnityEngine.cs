@@ -75,7 +75,6 @@ namespace UnityEngine
 	{
 		public string name;
 		public GameObject parent;
-		bool active = true;
 		internal readonly List<Component> components = new List<Component>();
 
 		public GameObject(string name)
@@ -84,8 +83,8 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
-		public void SetActive(bool value) { active = value; }
+		public bool activeSelf { get; private set; } = true;
+		public void SetActive(bool value) { activeSelf = value; }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
