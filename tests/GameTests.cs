@@ -81,6 +81,9 @@ public class GameTests
 		PlayerPrefs.SetInt("lock", 3);
 		Host.Command("wait 0");
 		Assert.Equal(Enumerable.Range(0, 10).Select(i => i > 3), Enumerable.Range(0, 10).Select(i => Active("lok" + i).Value));
+		PlayerPrefs.SetInt("lock", 10);
+		Host.Command("wait 0");
+		Assert.DoesNotContain(true, Enumerable.Range(0, 10).Select(i => Active("lok" + i).Value));
 		for (int i = 1; i <= 10; i++)
 		{
 			Play("levelselect", "click level" + i);
@@ -99,7 +102,9 @@ public class GameTests
 		Host.Command("hit 1");
 		Assert.Equal("die", Find("dino1").GetComponent<Animation>().playing);
 		Assert.Equal("True 1", Active("dino1sound1") + " " + PlayerPrefs.GetInt("win"));
-		Host.Command("wait 1.8");
+		Host.Command("hit 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("win"));
+		Host.Command("wait 1.7");
 		Assert.NotNull(Find("dino1"));
 		Host.Command("wait 0.3");
 		Assert.Null(Find("dino1"));
@@ -127,6 +132,9 @@ public class GameTests
 		Host.Command("click pausp");
 		Host.Command("wait 1");
 		Assert.Equal(1, Shown("Unity Ads"));
+		PlayerPrefs.SetInt("lock", 5);
+		Play("level1", "hit 1", "hit 1", "hit 2", "hit 2");
+		Assert.Equal(5, PlayerPrefs.GetInt("lock"));
 	}
 
 	[Fact]

@@ -37,7 +37,7 @@ public class Damage : MonoBehaviour
 
 
 	/// <summary>
-	/// The first hit plays run; any later hit plays die and sends Die.
+	/// The first hit plays run; the second plays die and sends Die; later hits do nothing.
 	/// </summary>
 	public void ApplyDamage(float damage)
 	{
@@ -47,8 +47,9 @@ public class Damage : MonoBehaviour
 			dinosound.SetActive (true);
 			
 		}
-		else if (hitno >=1)
+		else if (hitno == 1)
 		{
+			hitno++;
 			dinosound1.SetActive(true);
 			GetComponent<Animation>().Play("die");
 			SendMessage("Die");

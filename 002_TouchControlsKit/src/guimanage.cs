@@ -65,8 +65,10 @@ public class guimanage : MonoBehaviour {
 		// This runs every frame while the target is met, so Wait is started repeatedly; once1
 		// keeps its ad to one showing.
 		if (PlayerPrefs.GetInt ("win") >= n_dino) {
-			// Stores this level's number under "lock" for level unlocking.
-			PlayerPrefs.SetInt ("lock", currentlevel);
+			// Stores this level's number under "lock" for level unlocking, unless a later level is
+			// already unlocked.
+			if (PlayerPrefs.GetInt ("lock") < currentlevel)
+				PlayerPrefs.SetInt ("lock", currentlevel);
 			StartCoroutine (Wait (3));
 		}
 		if (gameTime <= 0 && PlayerPrefs.GetInt ("win") < n_dino)

@@ -16,8 +16,8 @@ public class levelselect : MonoBehaviour {
 	void Update () 
 	{
 	// This is re-read every frame. A saved "lock" value n hides lok[0] through lok[n], so 3 hides
-	// four overlays. A missing key reads as 0 and, like any value outside 1 to 9, hides nothing
-	// more. Overlays are never shown again here.
+	// four overlays, and 9 or more (10 once the last level is won) hides all ten. A missing key
+	// reads as 0 and hides nothing more. Overlays are never shown again here.
 	if(PlayerPrefs.GetInt("lock")== 1)
 	{
 	lok[0].SetActive(false);
@@ -94,7 +94,7 @@ else if(PlayerPrefs.GetInt("lock")== 2)
 		lok[8].SetActive(false);
 		
 	}
-	else if(PlayerPrefs.GetInt("lock")== 9)
+	else if(PlayerPrefs.GetInt("lock")>= 9)
 	{
 	lok[0].SetActive(false);
 		lok[1].SetActive(false);
