@@ -26,9 +26,7 @@ public class AdmobInterstitial : MonoBehaviour
     public virtual void Update() 
     {
         // 判断插屏加载状态
-        bool isInJo = jo.Call<bool>("isInterstitialLoaded");
-        
-        if (isInJo && bol_)
+        if (jo.Call<bool>("isInterstitialLoaded") && bol_)
         {
             bol_ = false;
             // Clearing the flag before the call keeps the ad from being shown again on later
