@@ -7,7 +7,7 @@ using UnityEngine.Advertisements;
 
 public class guimanage : MonoBehaviour {
 	public float gameTime;
-	int gameTime1;
+	int secondsLeft;
 	public int n_dino;
 	public Text counter;
 	public Text total_dino;
@@ -23,16 +23,16 @@ public class guimanage : MonoBehaviour {
 	private float native_width = 1280f;
 	private float native_height = 800f;
 	bool once = true;
-	bool once1 = true;
-	bool once2 = true;
+	bool showWinAd = true;
+	bool showLoseAd = true;
 	void Awake()
 	{
 
 	}
 	void Start () {
 		once = true;
-		once1 = true;
-		once2 = true;
+		showWinAd = true;
+		showLoseAd = true;
 		Time.timeScale = 1;
 		exitp.SetActive (false);
 		pauseb.SetActive (true);
@@ -49,8 +49,8 @@ public class guimanage : MonoBehaviour {
 	void Update () {
 
 		// The cast truncates, so 12.7 seconds shows "Timer: 12".
-		gameTime1 = (int)gameTime;
-		counter.text = "Timer: "+gameTime1.ToString();
+		secondsLeft = (int)gameTime;
+		counter.text = "Timer: "+secondsLeft.ToString();
 		// Shows kills over the target, e.g. "TOTAL:3/5".
 		total_dino.text = "TOTAL:"+PlayerPrefs.GetInt("win").ToString() +"/"+n_dino.ToString();
 		// Escape shows an ad and the exit panel and freezes time; nob resumes.
@@ -62,7 +62,7 @@ public class guimanage : MonoBehaviour {
 		}
 
 		gameTime -= Time.deltaTime;
-		// This runs every frame while the target is met, so Wait is started repeatedly; once1
+		// This runs every frame while the target is met, so Wait is started repeatedly; showWinAd
 		// keeps its ad to one showing.
 		if (PlayerPrefs.GetInt ("win") >= n_dino) {
 			// Stores this level's number under "lock" for level unlocking, unless a later level is
@@ -76,11 +76,11 @@ public class guimanage : MonoBehaviour {
 			pauseb.SetActive(false);
 			timeg.SetActive (false);
 			lose.SetActive (true);
-			// once2 keeps the lose ad to one showing, then caches another.
-			if (once2) {
+			// showLoseAd keeps the lose ad to one showing, then caches another.
+			if (showLoseAd) {
 				StartApp.StartAppWrapper.showAd ();
 				StartApp.StartAppWrapper.loadAd ();
-				once2 = false;
+				showLoseAd = false;
 			}
 			// A zero time scale makes deltaTime zero, so gameTime stops falling.
 			Time.timeScale = 0;
@@ -138,9 +138,9 @@ public class guimanage : MonoBehaviour {
 		yield return new WaitForSeconds (time);
 		win.SetActive (true);
 
-		if (once1) {
+		if (showWinAd) {
 			Advertisement.Show();
-			once1 = false;
+			showWinAd = false;
 		}
 		Time.timeScale = 0;
 		pauseb.SetActive (false);
